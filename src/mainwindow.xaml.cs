@@ -6,6 +6,7 @@ namespace AntiSpy
     using Classes;
     using Interfaces;
     using System.Windows.Controls;
+    using System.Windows.Data;
     using System.Diagnostics;
     using System.ComponentModel;
     using System.Management;
@@ -65,6 +66,8 @@ namespace AntiSpy
                 // The ListBox ItemsSource binding "{Binding AntiSpyList}" resolves against this
                 // manager.
                 this.DataContext = this.spyManager;
+                // The list's rows are grouped under their Header (the GroupStyle in the XAML).
+                AntiSpyList.Items.GroupDescriptions.Add(new PropertyGroupDescription("Header"));
 
                 // Only "de-de" (any casing) selects German; every other language, including other
                 // German regions, gets the English banner. The link handlers use the same rule.
