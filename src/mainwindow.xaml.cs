@@ -176,9 +176,15 @@ namespace AntiSpy
                 inParams["RestorePointType"] = 12;
                 inParams["EventType"] = 100;
 
-                processClass.InvokeMethod("CreateRestorePoint", inParams, null);
+                ManagementBaseObject outParams = processClass.InvokeMethod("CreateRestorePoint", inParams, null);
 
-                // Reached only when InvokeMethod returns without throwing.
+                // A non-zero ReturnValue (restore disabled, for one) means no restore point was
+                // made: the catch warns and the flag stays unset, so the next start asks again.
+                if (Convert.ToUInt32(outParams["ReturnValue"]) != 0)
+                {
+                    throw new InvalidOperationException();
+                }
+
                 RegistryHelper.CreateFirstStartValue(Codeman.WindowsRegistryKey, "FirstStart", true);
             }
             catch

@@ -16,14 +16,16 @@ namespace AntiSpy.Classes {
     } else {
      key = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry64).OpenSubKey(registryPath);
     }
-    if (key != null) {
-     object o = key.GetValue(sValueName, bDefaultValue ? 1 : 0);
-     if (o is int) {
-      return (int)o;
-     } else {
-      var sVal = o as String;
-      if (sVal != null) {
-       return sVal.ToLower().Equals("false") ? 0 : 1;
+    using (key) {
+     if (key != null) {
+      object o = key.GetValue(sValueName, bDefaultValue ? 1 : 0);
+      if (o is int) {
+       return (int)o;
+      } else {
+       var sVal = o as String;
+       if (sVal != null) {
+        return sVal.ToLower().Equals("false") ? 0 : 1;
+       }
       }
      }
     }
@@ -40,11 +42,12 @@ namespace AntiSpy.Classes {
   public static string GetDenyAllowValue(string registryPath, string sValueName, bool bDefaultValue) {
    try {
     String sDefaultValue = bDefaultValue ? "Allow" : "Deny";
-    RegistryKey key = Registry.CurrentUser.OpenSubKey(registryPath);
-    if (key != null) {
-     String sVal = key.GetValue(sValueName, sDefaultValue) as String;
-     if(sVal != null) {
-      return sVal;
+    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(registryPath)) {
+     if (key != null) {
+      String sVal = key.GetValue(sValueName, sDefaultValue) as String;
+      if(sVal != null) {
+       return sVal;
+      }
      }
     }
     return sDefaultValue;
@@ -63,32 +66,37 @@ namespace AntiSpy.Classes {
    } else {
     key = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry64).CreateSubKey(registryPath);
    }
-   if (key != null) {
-    key.SetValue(sValueName, nValue);
+   using (key) {
+    if (key != null) {
+     key.SetValue(sValueName, nValue);
+    }
    }
   }
 
   public static void SetDenyAllowValue(String registryPath, String sValueName, bool bValue) {
    String strValue = bValue ? "Allow" : "Deny";
-   RegistryKey key = Registry.CurrentUser.CreateSubKey(registryPath);
-   if (key != null) {
-    key.SetValue(sValueName, strValue);
+   using (RegistryKey key = Registry.CurrentUser.CreateSubKey(registryPath)) {
+    if (key != null) {
+     key.SetValue(sValueName, strValue);
+    }
    }
   }
 
   public static void SetGUID_Value(String registryPath, String sValueName, String sValue) {
    // Opens the key writable and does nothing if it does not exist yet.
-   RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(registryPath, true);
-   if (key != null) {
-    key.SetValue(sValueName, sValue);
+   using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(registryPath, true)) {
+    if (key != null) {
+     key.SetValue(sValueName, sValue);
+    }
    }
   }
 
   public static void CreateFirstStartValue(string registryPath, string sValueName, bool bValue) {
-   RegistryKey key = Registry.CurrentUser.CreateSubKey(registryPath);
-   if (key != null) {
-    // Stores true as 1 and false as 0.
-    key.SetValue(sValueName, Convert.ToInt32(bValue));
+   using (RegistryKey key = Registry.CurrentUser.CreateSubKey(registryPath)) {
+    if (key != null) {
+     // Stores true as 1 and false as 0.
+     key.SetValue(sValueName, Convert.ToInt32(bValue));
+    }
    }
   }
  }
