@@ -12,7 +12,7 @@ namespace AntiSpy.Classes
     public class AntiSpyManager
     {
         /// <summary>
-        /// Filled only from createAntiSpayList. It stays empty rather than null if nothing is kept.
+        /// Filled only from createAntiSpyList. It stays empty rather than null if nothing is kept.
         /// </summary>
         private List<IAntiSpyItem> antiSpyList;
         RegistryHelper regHelper = new RegistryHelper();
@@ -24,7 +24,7 @@ namespace AntiSpy.Classes
         public AntiSpyManager()
         {
             this.antiSpyList = new List<IAntiSpyItem>();
-            createAntiSpayList();
+            createAntiSpyList();
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace AntiSpy.Classes
         /// block. If any constructor throws, the entries kept before that point survive and every
         /// later entry is skipped without notice.
         /// </summary>
-        private void createAntiSpayList()
+        private void createAntiSpyList()
         {
             List<IAntiSpyItem> resultList = new List<IAntiSpyItem>();
             // Each entry comment gives the registry value to write in order to disable the
