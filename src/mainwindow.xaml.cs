@@ -31,7 +31,7 @@ namespace AntiSpy
 
         /// <summary>
         /// Each member matches one entry built in createActionComboBox and one confirmation text in
-        /// ActionPupop_SelectionChanged.
+        /// ActionPopup_SelectionChanged.
         /// </summary>
         private enum Actions : int { Recommend = 0, DeleteAll = 1, DefaultSettings = 2 }
 
@@ -202,7 +202,7 @@ namespace AntiSpy
             ProgressGrid.Visibility = Visibility.Collapsed;
         }
 
-        private void ActionPupop_SelectionChanged(Actions action)
+        private void ActionPopup_SelectionChanged(Actions action)
         {
             // Stays false when the user answers No, so no setting is touched.
             bool execute = false;
@@ -277,7 +277,7 @@ namespace AntiSpy
             label.Content =
                               LanguageManager.getValueFromKey("lang.actionRecommend");
             label.Style = (Style)this.Resources["PopupLabelStyle"];
-            label.MouseLeftButtonUp += Recomment_MouseLeftButtonUp;
+            label.MouseLeftButtonUp += Recommend_MouseLeftButtonUp;
             ActionPanel.Children.Add(label);
 
             label = new Label();
@@ -385,24 +385,24 @@ namespace AntiSpy
             }
         }
 
-        private void Recomment_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        private void Recommend_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             // The popup is closed before the modal confirmation dialog so it does not stay open
             // behind it.
             closePopUp();
-            ActionPupop_SelectionChanged(Actions.Recommend);
+            ActionPopup_SelectionChanged(Actions.Recommend);
         }
 
         private void DeselectAll_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             closePopUp();
-            ActionPupop_SelectionChanged(Actions.DeleteAll);
+            ActionPopup_SelectionChanged(Actions.DeleteAll);
         }
 
         private void DefaultSettings_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             closePopUp();
-            ActionPupop_SelectionChanged(Actions.DefaultSettings);
+            ActionPopup_SelectionChanged(Actions.DefaultSettings);
         }
 
         private void Image_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
@@ -428,7 +428,7 @@ namespace AntiSpy
             ActionImage.Source = (System.Windows.Media.Imaging.BitmapImage)this.Resources["ActionImageIsClose"];
         }
 
-        private void Twitter_MouseLeftButtomUp(object sender, MouseButtonEventArgs e)
+        private void Twitter_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             string url = string.Empty;
             // Same language rule as the banner. The tweet text and target link are already
@@ -450,7 +450,7 @@ namespace AntiSpy
             }
         }
 
-        private void Facebook_MouseLeftButtomUp(object sender, MouseButtonEventArgs e)
+        private void Facebook_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             string url = string.Empty;
             if (LanguageManager.getLanguage().ToLower().Equals("de-de"))
