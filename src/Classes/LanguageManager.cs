@@ -52,9 +52,8 @@ namespace AntiSpy.Classes
 
     // Keys come from the English set, so only tags that exist in English are loaded. A tag missing
     // from the chosen language uses the English text.
-    foreach (var item in resourceSetEn)
+    foreach (DictionaryEntry kvp in resourceSetEn)
     {
-     DictionaryEntry kvp = (DictionaryEntry)item;
      String Tag = kvp.Key.ToString();
      String sLabel = resourceSet.GetString(Tag);
 
